@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Highlight : MonoBehaviour {
+
+	private void TriggerParticle()
+	{
+		particleSystem.Stop();
+		particleSystem.Play();
+		particleSystem.enableEmission = true;
+	}
+}

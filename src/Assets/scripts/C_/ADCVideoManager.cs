@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum ADCVideoZoneType
+{
+    None,
+    Interstitial,
+    V4VC
+}

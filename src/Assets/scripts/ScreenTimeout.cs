@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ScreenTimeout : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+	}
+}
