@@ -1,0 +1,67 @@
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using UnityEngine;
+using Xunit;
+
+public class BuildTests : TestGame
+{
+	static LevelData NewLevelData()
+	{
+		LevelData data = new GameObject("LevelData").AddComponent<LevelData>();
+		Engine.Frame();
+		return data;
+	}
+
+	[Fact]
+	public void DictionaryGivesWordsOfTheAskedLengthAndKnowsNoOthers()
+	{
+		Dictionary dictionary = new GameObject("Dictionary").AddComponent<Dictionary>();
+		Engine.Frame();
+		string word = dictionary.RequestWord(4);
+		Assert.Equal(4, word.Length);
+		Assert.True(dictionary.CheckIfWordExists(word));
+		Assert.True(dictionary.CheckIfWordExists("CAT"));
+		Assert.False(dictionary.CheckIfWordExists("QXZ"));
+	}
+
+	[Fact]
+	public void LevelDataSavesAndLoadsBackRecordsAmountsAndSettings()
+	{
+		LevelData data = NewLevelData();
+		Assert.True(data.levelBest[0].unlocked);
+		Assert.False(data.levelBest[1].unlocked);
+		data.levelBest[3].score = 1234;
+		data.levelBest[3].movesUsed = 6;
+		data.levelBest[4].unlocked = true;
+		data.setGearAmt = 2;
+		data.extraMovesAmt = 1;
+		data.disableAds = true;
+		data.Save();
+		PlayerPrefs.SetInt("enableBgm", 0);
+		PlayerPrefs.Save();
+
+		Engine.Reset();
+		LevelData.levelData = null;
+		data = NewLevelData();
+		Assert.Equal(1234, data.levelBest[3].score);
+		Assert.Equal(6, data.levelBest[3].movesUsed);
+		Assert.True(data.levelBest[4].unlocked);
+		Assert.Equal(2, data.setGearAmt);
+		Assert.Equal(1, data.extraMovesAmt);
+		Assert.True(data.disableAds);
+		Assert.Equal(0, data.enableBgm);
+		Assert.Equal(1, data.enableSound);
+	}
+
+	[Fact]
+	public void LevelDataRefusesASaveHoldingAnotherType()
+	{
+		using (FileStream file = File.Create(Path.Combine(dataPath, "sav.dat")))
+		{
+			new BinaryFormatter().Serialize(file, new System.Collections.ArrayList { "not a save" });
+		}
+		LevelData data = new GameObject("LevelData").AddComponent<LevelData>();
+		Assert.Throws<SerializationException>(() => data.Load());
+	}
+}
