@@ -32,6 +32,7 @@ public class ScoreItems : MonoBehaviour {
 		
 		//scoring
 		if(LevelData.levelData.success) {
+			movesLeftScore.text = LevelData.levelData.movesLeftScore.ToString();
 			movesUsedScore.text = LevelData.levelData.movesUsedScore.ToString();
 			timerScore.text = LevelData.levelData.timerScore.ToString();
 			score.text = LevelData.levelData.score.ToString();

@@ -101,16 +101,17 @@ namespace UnityEngine
 			}
 		}
 
-		void Follow(string condition)
+		bool Follow(string condition)
 		{
 			foreach (string[] t in transitions)
 			{
 				if (t[0] == condition && (t[2] == null || t[2] == state) && t[1] != state)
 				{
 					Play(t[1]);
-					return;
+					return true;
 				}
 			}
+			return false;
 		}
 
 		public void SetBool(string name, bool value)
@@ -129,8 +130,9 @@ namespace UnityEngine
 
 		public void SetTrigger(string name)
 		{
+			// a trigger stays set until a transition takes it
 			parameters[name] = "trigger";
-			Follow(name);
+			if (Follow(name)) parameters.Remove(name);
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(state); }

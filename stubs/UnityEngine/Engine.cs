@@ -25,6 +25,7 @@ namespace UnityEngine
 		public static Action<string> sceneBuilder;
 		public static readonly List<string> errors = new List<string>();
 		public static string loadedScene { get; private set; }
+		public static int sceneLoads { get; private set; }
 		public static bool quit { get; internal set; }
 
 		public static void Reset()
@@ -47,6 +48,7 @@ namespace UnityEngine
 				Destroy(go);
 			}
 			loadedScene = name;
+			sceneLoads++;
 			sceneBuilder(name);
 		}
 

@@ -88,6 +88,11 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
+		public T[] GetComponents<T>() where T : class
+		{
+			return components.OfType<T>().ToArray();
+		}
+
 		public T[] GetComponentsInChildren<T>() where T : class
 		{
 			List<T> found = new List<T>();
@@ -119,7 +124,7 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public T[] GetComponents<T>() where T : class { return gameObject.components.OfType<T>().ToArray(); }
+		public T[] GetComponents<T>() where T : class { return gameObject.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : class { return gameObject.GetComponentsInChildren<T>(); }
 
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
