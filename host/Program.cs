@@ -17,7 +17,7 @@ public static class Program
 		}
 		Directory.CreateDirectory(data);
 		Application.persistentDataPath = data;
-		Start(Console.Out);
+		Start();
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 		{
@@ -28,11 +28,11 @@ public static class Program
 		return 0;
 	}
 
-	public static void Start(TextWriter output)
+	public static void Start()
 	{
 		Engine.sceneBuilder = name =>
 		{
-			output.WriteLine("Scene: " + name);
+			Console.WriteLine("Scene: " + name);
 			Scenes.Build(name);
 		};
 		Engine.LoadScene("title");

@@ -41,9 +41,8 @@ public class BuildTests : TestGame
 		PlayerPrefs.SetInt("enableBgm", 0);
 		PlayerPrefs.Save();
 
-		Engine.Reset();
-		LevelData.levelData = null;
-		data = NewLevelData();
+		Start();
+		data = LevelData.levelData;
 		Assert.Equal(1234, data.levelBest[3].score);
 		Assert.Equal(6, data.levelBest[3].movesUsed);
 		Assert.True(data.levelBest[4].unlocked);
