@@ -56,6 +56,26 @@ public class GameplayTests : TestGame
 	}
 
 	[Fact]
+	public void ADoubleSlotSwapsItsLetterAndFindsItsCorrectSide()
+	{
+		Start();
+		Open("gameplay0", 0);
+		GearDoubleSlot slot = Get<GearDoubleSlot>("double1");
+		char front = slot.GetLetter(), back = slot.textMesh[1].text[0];
+		int movesLeft = TimeScoreManager.tsm.movesLeft;
+		Do("click double1");
+		Assert.Equal(back, slot.GetLetter());
+		Assert.Equal(back.ToString(), slot.textMesh[0].text);
+		Assert.Equal(front.ToString(), slot.textMesh[1].text);
+		Assert.Equal(movesLeft - 1, TimeScoreManager.tsm.movesLeft);
+		Assert.Equal(1, TimeScoreManager.tsm.movesUsed);
+		bool wrongSide = slot.usingSelfLetter != (slot.r == 1);
+		Assert.Equal(wrongSide, slot.SwapToCorrectSide());
+		Assert.False(slot.SwapToCorrectSide());
+		Assert.Equal(slot.gearSlots[slot.r].letter, slot.GetLetter());
+	}
+
+	[Fact]
 	public void AnAutomaticGearTurnsByItselfAndCantBeDragged()
 	{
 		Start();
