@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -43,11 +44,12 @@ public static class Program
 	{
 		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return "";
+		if (words.Length < (words[0] == "drag" ? 3 : words[0] == "show" ? 1 : 2)) words[0] = "help";
 		string result = "";
 		switch (words[0])
 		{
 			case "wait":
-				Engine.Run(float.Parse(words[1]));
+				Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 				break;
 			case "key":
 				Input.PressKey(KeyCode.Escape);
@@ -70,7 +72,7 @@ public static class Program
 				}
 				else
 				{
-					Drag(target, float.Parse(words[2]));
+					Drag(target, float.Parse(words[2], CultureInfo.InvariantCulture));
 				}
 				break;
 			default:

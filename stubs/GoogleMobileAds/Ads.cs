@@ -16,9 +16,6 @@ namespace GoogleMobileAds.Api
 
 	public class AdSize
 	{
-		public int Width;
-		public int Height;
-		public AdSize(int width, int height) { Width = width; Height = height; }
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs

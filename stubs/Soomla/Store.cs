@@ -50,14 +50,12 @@ namespace Soomla.Store
 		internal static readonly Dictionary<string, PurchasableVirtualItem> byId = new Dictionary<string, PurchasableVirtualItem>();
 
 		public string Name;
-		public string Description;
 		public string ItemId;
 		public PurchaseWithMarket PurchaseType;
 
 		protected PurchasableVirtualItem(string name, string description, string itemId, PurchaseWithMarket purchaseType)
 		{
 			Name = name;
-			Description = description;
 			ItemId = itemId;
 			PurchaseType = purchaseType;
 			byId[itemId] = this;

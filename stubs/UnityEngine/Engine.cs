@@ -23,7 +23,6 @@ namespace UnityEngine
 
 		// builds a scene by name; set by the host
 		public static Action<string> sceneBuilder;
-		public static readonly List<string> errors = new List<string>();
 		public static string loadedScene { get; private set; }
 		public static int sceneLoads { get; private set; }
 		public static bool quit { get; internal set; }
@@ -34,7 +33,6 @@ namespace UnityEngine
 			behaviours.Clear();
 			timers.Clear();
 			routines.Clear();
-			errors.Clear();
 			pendingScene = null;
 			quit = false;
 			Time.frameCount = 0;
@@ -59,9 +57,10 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			foreach (MonoBehaviour b in Active())
+			// Awake and OnEnable, then Start, for each active script before its first frame
+			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
-				if (!b.awoken) Enable(b);
+				if (!b.awoken && IsActive(b)) Enable(b);
 			}
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
@@ -78,7 +77,7 @@ namespace UnityEngine
 				if (t.due > Time.time + FrameTime / 2 || !timers.Contains(t)) continue;
 				if (t.owner != null && !IsActive(t.owner)) { timers.Remove(t); continue; }
 				if (t.repeat > 0) t.due += t.repeat; else timers.Remove(t);
-				Run(t.call);
+				Safely(t.call);
 			}
 			foreach (Routine r in routines.ToArray())
 			{
@@ -167,7 +166,7 @@ namespace UnityEngine
 				return;
 			}
 			bool more = false;
-			Run(() => more = r.body.MoveNext());
+			Safely(() => more = r.body.MoveNext());
 			if (!more)
 			{
 				routines.Remove(r);
@@ -191,15 +190,11 @@ namespace UnityEngine
 				methods[key] = method;
 			}
 			if (method == null) return;
-			Run(() =>
-			{
-				IEnumerator routine = method.Invoke(b, null) as IEnumerator;
-				if (routine != null) StartCoroutine(b, routine);
-			});
+			Safely(() => method.Invoke(b, null));
 		}
 
 		// an exception in a script is logged and the frame goes on, as in Unity
-		static void Run(Action call)
+		static void Safely(Action call)
 		{
 			try
 			{
@@ -208,7 +203,6 @@ namespace UnityEngine
 			catch (Exception e)
 			{
 				Exception cause = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
-				errors.Add(cause.ToString());
 				Console.Error.WriteLine(cause.GetType().Name + ": " + cause.Message);
 			}
 		}

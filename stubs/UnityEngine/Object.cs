@@ -33,7 +33,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true;
 		internal bool keep;
-		public bool destroyed { get; internal set; }
+		internal bool destroyed;
 		public Transform transform { get; private set; }
 
 		public GameObject(string name, GameObject parent = null)
@@ -148,11 +148,6 @@ namespace UnityEngine
 		{
 			Engine.StartCoroutine(this, routine);
 			return new Coroutine();
-		}
-
-		public void Invoke(string methodName, float time)
-		{
-			Engine.Schedule(this, time, -1, () => Engine.Call(this, methodName));
 		}
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)

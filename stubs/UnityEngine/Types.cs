@@ -25,7 +25,6 @@ namespace UnityEngine
 	public struct Rect
 	{
 		public float x, y, width, height;
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	}
 
 	public static class Mathf
@@ -41,8 +40,7 @@ namespace UnityEngine
 		static System.Random generator = new System.Random();
 		public static int seed { set { generator = new System.Random(value); } }
 		// max is left out, as in Unity
-		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
+		public static int Range(int min, int max) { return generator.Next(min, max); }
 	}
 
 	public static class Time
@@ -53,7 +51,7 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get { return time; } }
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
