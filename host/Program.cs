@@ -140,7 +140,7 @@ public static class Program
 		ParticleSystem particles = go.GetComponent<ParticleSystem>();
 		if (particles != null && particles.isPlaying) s.Write(" (particles)");
 		s.WriteLine();
-		foreach (Transform child in t.Children.Where(c => c.gameObject.activeSelf))
+		foreach (Transform child in t.children.Where(c => c.gameObject.activeSelf))
 		{
 			Show(child.gameObject, depth + 1, s);
 		}

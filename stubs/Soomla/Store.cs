@@ -22,14 +22,10 @@ namespace Soomla.Store
 	{
 		public enum Consumable { NONCONSUMABLE, CONSUMABLE, SUBSCRIPTION }
 
-		public string ProductId;
-		public Consumable consumable;
 		public double Price;
 
 		public MarketItem(string productId, Consumable consumable, double price)
 		{
-			ProductId = productId;
-			this.consumable = consumable;
 			Price = price;
 		}
 	}

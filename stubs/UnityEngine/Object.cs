@@ -181,7 +181,7 @@ namespace UnityEngine
 		public Vector3 position;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		Transform parentTransform;
-		internal readonly List<Transform> children = new List<Transform>();
+		public readonly List<Transform> children = new List<Transform>();
 
 		// z is kept in [0, 360), as Unity returns it
 		public Vector3 localEulerAngles
@@ -211,7 +211,5 @@ namespace UnityEngine
 				if (value != null) value.children.Add(this);
 			}
 		}
-
-		public IEnumerable<Transform> Children { get { return children; } }
 	}
 }
