@@ -78,6 +78,7 @@ public static partial class Scenes
 			ForfeitYesNoBtn button = Add<ForfeitYesNoBtn>(name, forfeit.forfeitDialog.gameObject);
 			button.YesBtn = name == "forfeitYes";
 			button.forfeitDialog = forfeit.forfeitDialog;
+			ShownBy(forfeit.forfeitDialog, "showUI", button.gameObject);
 		}
 
 		IngameIAP iap = Add<IngameIAP>("ingameIAP");
@@ -85,6 +86,7 @@ public static partial class Scenes
 		iap.yesBtn = Add<IngameYesNoBtn>("iapYes", iap.gameObject);
 		iap.yesBtn.yesBtn = true;
 		iap.noBtn = Add<IngameYesNoBtn>("iapNo", iap.gameObject);
+		ShownBy(iap.animator, "showToolbox", iap.yesBtn.gameObject, iap.noBtn.gameObject);
 		iap.time = Obj("time", iap.gameObject, false);
 		iap.timeDesc1 = Text("timeDesc1", iap.time, "Use one of your extra times?").gameObject;
 		iap.timeDesc2 = Text("timeDesc2", iap.time, "Out of time. Buy extra time?").gameObject;

@@ -65,6 +65,10 @@ public static class Program
 				{
 					result = "The click falls on the InputBlocker";
 				}
+				else if (Scenes.shownBy.ContainsKey(target) && !Scenes.shownBy[target].Key.GetBool(Scenes.shownBy[target].Value))
+				{
+					result = "The button " + target.name + " isn't shown";
+				}
 				else if (words[0] == "click")
 				{
 					target.SendMessage("OnMouseDown");

@@ -8,6 +8,13 @@ public static partial class Scenes
 {
 	// the objects whose clicks the gameplay's InputBlocker takes while it is active
 	public static readonly HashSet<GameObject> blocked = new HashSet<GameObject>();
+	// the buttons of animated dialogs, each with the animator and bool parameter that show it
+	public static readonly Dictionary<GameObject, KeyValuePair<Animator, string>> shownBy = new Dictionary<GameObject, KeyValuePair<Animator, string>>();
+
+	static void ShownBy(Animator animator, string parameter, params GameObject[] buttons)
+	{
+		foreach (GameObject button in buttons) shownBy[button] = new KeyValuePair<Animator, string>(animator, parameter);
+	}
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)
 	{
@@ -62,6 +69,7 @@ public static partial class Scenes
 	public static void Build(string name)
 	{
 		blocked.Clear();
+		shownBy.Clear();
 		switch (name)
 		{
 			case "title": Title(); break;
@@ -115,7 +123,7 @@ public static partial class Scenes
 		BonusLevelDialog bonusDialog = Add<BonusLevelDialog>("bonusDialog");
 		bonusDialog.animator = Anim(bonusDialog.gameObject);
 		Text("message", bonusDialog.gameObject, "Unlock all levels to play the Restricted Airspace Radio Bonus.");
-		Add<BonusLevelDialogCloseBtn>("bonusDialogClose");
+		ShownBy(bonusDialog.animator, "isShow", Add<BonusLevelDialogCloseBtn>("bonusDialogClose").gameObject);
 		Add<StoreBtn>("store");
 		BgmSoundDialog soundDialog = Add<BgmSoundDialog>("soundDialog");
 		soundDialog.animator = Anim(soundDialog.gameObject);
@@ -127,6 +135,7 @@ public static partial class Scenes
 			btn.SfxToggle = button == "effects";
 			btn.CloseBtn = button == "soundClose";
 			btn.animator = soundDialog.animator;
+			if (!btn.OpenBtn) ShownBy(soundDialog.animator, "isShow", btn.gameObject);
 		}
 		Add<AudioSource>("bgm").gameObject.AddComponent<BgmSound>();
 		Add<PushBackToClose>("pushBackToClose");
@@ -188,7 +197,7 @@ public static partial class Scenes
 		}
 		if (levels)
 		{
-			Add<ScoreCTC>("next");
+			ShownBy(buttons.animator, "showNextLvl", Add<ScoreCTC>("next").gameObject);
 			Add<ScoreRetry>("retry");
 			Add<ScoreLevelSelection>("levelSelection");
 		}

@@ -255,6 +255,7 @@ public class GameplayTests : TestGame
 	{
 		Start();
 		Open("gameplay0", 0);
+		Assert.Equal("The button forfeitYes isn't shown", Do("click forfeitYes"));
 		Do("click forfeit");
 		Assert.True(Animator("forfeitDialog").GetBool("showUI"));
 		Assert.Contains("InputBlocker", Do("drag gear1 90"));
@@ -269,6 +270,7 @@ public class GameplayTests : TestGame
 		Assert.All(TimeScoreManager.tsm.gearManager.gears, g => Assert.Equal(0, g.transform.localEulerAngles.z));
 		Assert.All(TimeScoreManager.tsm.wordLevelManager.wordLevels, w => Assert.Equal(w.requestedWord, w.combinedWord));
 		Do("wait 6");
+		Assert.Equal("The button next isn't shown", Do("click next"));
 		Assert.Equal("score", Engine.loadedScene);
 		Assert.Equal(wanted, new[] { Text("word1"), Text("word2"), Text("word3") });
 	}
