@@ -1,5 +1,4 @@
 using System.IO;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
@@ -54,13 +53,23 @@ public class BuildTests : TestGame
 	}
 
 	[Fact]
-	public void LevelDataRefusesASaveHoldingAnotherType()
+	public void LevelDataRefusesASaveHoldingAnotherTypeOrCutShortAndStartsAfresh()
 	{
 		using (FileStream file = File.Create(Path.Combine(dataPath, "sav.dat")))
 		{
 			new BinaryFormatter().Serialize(file, new System.Collections.ArrayList { "not a save" });
 		}
-		LevelData data = new GameObject("LevelData").AddComponent<LevelData>();
-		Assert.Throws<SerializationException>(() => data.Load());
+		Start();
+		Assert.Equal("levelSelection", Engine.loadedScene);
+		Assert.True(LevelData.levelData.levelBest[0].unlocked);
+
+		LevelData.levelData.levelBest[5].unlocked = true;
+		LevelData.levelData.Save();
+		byte[] save = File.ReadAllBytes(Path.Combine(dataPath, "sav.dat"));
+		File.WriteAllBytes(Path.Combine(dataPath, "sav.dat"), save[..(save.Length / 2)]);
+		Start();
+		Assert.Equal("levelSelection", Engine.loadedScene);
+		Assert.False(LevelData.levelData.levelBest[5].unlocked);
+		LevelData.levelData.Save(); // the refused save was closed, so it can be written over
 	}
 }

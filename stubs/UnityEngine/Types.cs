@@ -33,6 +33,7 @@ namespace UnityEngine
 		public static int Abs(int value) { return Math.Abs(value); }
 		public static float Abs(float value) { return Math.Abs(value); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
+		public static float Round(float value) { return (float)Math.Round(value); }
 	}
 
 	public static class Random

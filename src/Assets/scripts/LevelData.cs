@@ -60,13 +60,19 @@ public class LevelData : MonoBehaviour {
 	}
 
 	public void Load() {
+		GameSavedData data = null;
 		if(File.Exists(Application.persistentDataPath + "/sav.dat")){
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new GameSavedDataBinder();
 			FileStream file = File.Open(Application.persistentDataPath + "/sav.dat",FileMode.Open);
-			GameSavedData data = (GameSavedData)bf.Deserialize(file);
-			file.Close();
-
+			try {
+				data = (GameSavedData)bf.Deserialize(file);
+			} catch (SerializationException) {	//a corrupt save, or one holding any other type, counts as none
+			} finally {
+				file.Close();
+			}
+		}
+		if (data != null) {
 			levelBest = new LevelBest[12];
 			for (int i=0;i<12;i++) {
 				levelBest[i].score = data.score[i];	

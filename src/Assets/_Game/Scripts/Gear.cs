@@ -65,7 +65,7 @@ public class Gear : MonoBehaviour
 					tempColor.a = 0;
 					gs.textMesh.color = tempColor;
 					
-					if (gs.gearDoubleSlot != null) 
+					if (gs.gearDoubleSlot != null && !gs.gearDoubleSlot.gearSlots[0].gear.setGear && !gs.gearDoubleSlot.gearSlots[1].gear.setGear) 
 					{
 						for (int x = 0; x < 2; x++) 
 						{
@@ -156,7 +156,7 @@ public class Gear : MonoBehaviour
 				{
 					if ((oldDegree == 0 && (int)transform.localEulerAngles.z <= 270) || oldDegree != 0) 
 					{
-						transform.localEulerAngles = new Vector3(0, 0, (int)transform.localEulerAngles.z);
+						transform.localEulerAngles = new Vector3(0, 0, Mathf.Round(transform.localEulerAngles.z / 90) * 90);
 						rsTime = Time.time + rsDelay;
 						rsRotating = false;
 						oldDegree = (int)transform.localEulerAngles.z;
@@ -168,12 +168,12 @@ public class Gear : MonoBehaviour
 								gs.gearDoubleSlot.gameObject.SetActive(true);
 							}
 						}
-					}
 					
-					FixDoubleSlot(true);
+						FixDoubleSlot(true);
 					
-					if (wordLevelManager.RecheckAllWords()) {
-						TimeScoreManager.tsm.HandleNextRound (true);
+						if (wordLevelManager.RecheckAllWords()) {
+							TimeScoreManager.tsm.HandleNextRound (true);
+						}
 					}
 				}
 			}
@@ -227,6 +227,7 @@ public class Gear : MonoBehaviour
 						if (gs.gearDoubleSlot != null && 
 						    !gs.gearDoubleSlot.gearSlots[0].gear.rotateSpecial && 
 						    !gs.gearDoubleSlot.gearSlots[1].gear.rotateSpecial && 
+						    !gs.gearDoubleSlot.gearSlots[0].gear.setGear && 
 						    !gs.gearDoubleSlot.gearSlots[1].gear.setGear) 
 						{
 							for (int x = 0; x < 2; x++) {

@@ -69,12 +69,12 @@ public class GearDoubleSlot : MonoBehaviour
 		gearSlots[r].UpdateTextMesh();
 		if (r == 0) 
 		{
-			gearSlots[1].letter = (char)Random.Range(65, 90);
+			gearSlots[1].letter = (char)Random.Range(65, 91);
 			gearSlots[1].UpdateTextMesh();
 		} 
 		else
 		{
-			gearSlots[0].letter = (char)Random.Range(65, 90);
+			gearSlots[0].letter = (char)Random.Range(65, 91);
 			gearSlots[0].UpdateTextMesh();
 			
 			if (gearSlots[0].gear.gearManager.SetMinMoveLimit)

@@ -122,7 +122,7 @@ public class GearManager : MonoBehaviour
 						gears[i].RotateCounterClockwise();
 					}
 					
-					if (gears[i].transform.localEulerAngles.z == 0) {
+					if (Mathf.Round(gears[i].transform.localEulerAngles.z) % 360 == 0) {
 						gears[i].gameObject.transform.Rotate(new Vector3(0, 0, 90));
 						gears[i].RotateCounterClockwise();
 					}
