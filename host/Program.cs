@@ -45,11 +45,13 @@ public static class Program
 		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return "";
 		if (words.Length < (words[0] == "drag" ? 3 : words[0] == "show" ? 1 : 2)) words[0] = "help";
+		float number = 0;
+		if ((words[0] == "wait" || words[0] == "drag") && !float.TryParse(words[words[0] == "drag" ? 2 : 1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number)) words[0] = "help";
 		string result = "";
 		switch (words[0])
 		{
 			case "wait":
-				Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+				Engine.Run(number);
 				break;
 			case "key":
 				Input.PressKey(KeyCode.Escape);
@@ -76,7 +78,7 @@ public static class Program
 				}
 				else
 				{
-					Drag(target, float.Parse(words[2], CultureInfo.InvariantCulture));
+					Drag(target, number);
 				}
 				break;
 			default:
