@@ -69,10 +69,10 @@ public class GameplayTests : TestGame
 		Assert.Equal(front.ToString(), slot.textMesh[1].text);
 		Assert.Equal(movesLeft - 1, TimeScoreManager.tsm.movesLeft);
 		Assert.Equal(1, TimeScoreManager.tsm.movesUsed);
-		bool wrongSide = slot.usingSelfLetter != (slot.r == 1);
+		bool wrongSide = slot.usingSelfLetter != (slot.wordLetterIndex == 1);
 		Assert.Equal(wrongSide, slot.SwapToCorrectSide());
 		Assert.False(slot.SwapToCorrectSide());
-		Assert.Equal(slot.gearSlots[slot.r].letter, slot.GetLetter());
+		Assert.Equal(slot.gearSlots[slot.wordLetterIndex].letter, slot.GetLetter());
 	}
 
 	[Fact]
@@ -117,7 +117,7 @@ public class GameplayTests : TestGame
 		Start();
 		Open("gameplay8", 8);
 		GearDoubleSlot slot = Get<GearDoubleSlot>("double1");
-		if (slot.usingSelfLetter == (slot.r == 1)) Do("click double1");
+		if (slot.usingSelfLetter == (slot.wordLetterIndex == 1)) Do("click double1");
 		foreach (string gear in new[] { "gear1", "gear2", "gear3" })
 		{
 			float z = Find(gear).transform.localEulerAngles.z;
@@ -181,7 +181,7 @@ public class GameplayTests : TestGame
 		Start();
 		Open("gameplay0", 0);
 		TimeScoreManager tsm = TimeScoreManager.tsm;
-		int least = 3 + new[] { "double1", "double2" }.Count(d => Get<GearDoubleSlot>(d).r == 1);
+		int least = 3 + new[] { "double1", "double2" }.Count(d => Get<GearDoubleSlot>(d).wordLetterIndex == 1);
 		Assert.Equal(least, tsm.targetMoveAmount);
 		Assert.Equal(5 + least, tsm.movesLeft);
 		Assert.Equal((5 + least).ToString(), Text("movesLeft"));

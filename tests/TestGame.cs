@@ -81,7 +81,7 @@ public abstract class TestGame : IDisposable
 		foreach (string name in new[] { "double1", "double2" })
 		{
 			GearDoubleSlot slot = Get<GearDoubleSlot>(name);
-			if (slot.usingSelfLetter != (slot.r == 1) && !TimeScoreManager.tsm.endingMatch) Do("click " + name);
+			if (slot.usingSelfLetter != (slot.wordLetterIndex == 1) && !TimeScoreManager.tsm.endingMatch) Do("click " + name);
 		}
 	}
 }

@@ -11,7 +11,7 @@ public class GearDoubleSlot : MonoBehaviour
 	public bool isLeftHalf;
 	public ParticleSystem effect;
 	public bool usingSelfLetter;
-	public int r;
+	public int wordLetterIndex;
 
 	void Start () 
 	{
@@ -64,10 +64,10 @@ public class GearDoubleSlot : MonoBehaviour
 
 	public void SetLetter(char let)
 	{
-		r = Random.Range(0, 2);
-		gearSlots[r].letter = let;
-		gearSlots[r].UpdateTextMesh();
-		if (r == 0) 
+		wordLetterIndex = Random.Range(0, 2);
+		gearSlots[wordLetterIndex].letter = let;
+		gearSlots[wordLetterIndex].UpdateTextMesh();
+		if (wordLetterIndex == 0) 
 		{
 			gearSlots[1].letter = (char)Random.Range(65, 91);
 			gearSlots[1].UpdateTextMesh();
@@ -102,7 +102,7 @@ public class GearDoubleSlot : MonoBehaviour
 	public bool SwapToCorrectSide()
 	{
 		if (isLeftHalf) {
-			if (r == 0) {
+			if (wordLetterIndex == 0) {
 				if (usingSelfLetter) {
 					SwapSelected();
 					return true;
@@ -114,7 +114,7 @@ public class GearDoubleSlot : MonoBehaviour
 				}
 			}
 		} else {
-			if (r == 0) {
+			if (wordLetterIndex == 0) {
 				if (usingSelfLetter) {
 					SwapSelected();
 					return true;
