@@ -124,7 +124,7 @@ public class TimeScoreManager : MonoBehaviour
 	
 	public void DisplayTimeLeft()
 	{
-		int m = (int)timeLeft / 60;
+		int m = timeLeft / 60;
 		int s = timeLeft - m * 60;
 		
 		string mstr = string.Empty;
