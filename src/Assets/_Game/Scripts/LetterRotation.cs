@@ -2,16 +2,12 @@ using UnityEngine;
 
 public class LetterRotation : MonoBehaviour 
 {
-	public LetterRotation () 
-	{
-	}
-
 	void Start () 
 	{
 	}
 
 	void Update()
 	{
-		transform.localEulerAngles = new Vector3(0, 0, -gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.localEulerAngles.z);
+		transform.localEulerAngles = new Vector3(0, 0, -transform.parent.parent.parent.localEulerAngles.z);
 	}
 }
