@@ -58,7 +58,7 @@ namespace Soomla.Store
 
 public class StoreHandler : MonoBehaviour
 {
-	string s = "<nothing>";
+	string eventLog = "<nothing>";
 	
 	void Start()
 	{
@@ -80,16 +80,16 @@ public class StoreHandler : MonoBehaviour
 	// Callbacks:
 	
 	public void OnMarketPurchaseStarted(PurchasableVirtualItem pvi) {
-		s += "OnMarketPurchaseStarted: " + pvi.ItemId;
+		eventLog += "OnMarketPurchaseStarted: " + pvi.ItemId;
 	}
 	public void OnMarketPurchase(PurchasableVirtualItem pvi, String purchaseToken, String payload) {
-		s += "OnMarketPurchase: " + pvi.ItemId;
+		eventLog += "OnMarketPurchase: " + pvi.ItemId;
 	}
 	public void OnItemPurchaseStarted(PurchasableVirtualItem pvi) {
-		s += "OnItemPurchaseStarted: " + pvi.ItemId;
+		eventLog += "OnItemPurchaseStarted: " + pvi.ItemId;
 	}
 	public void OnItemPurchased(PurchasableVirtualItem pvi) {
-		s += "OnItemPurchased: " + pvi.ItemId;
+		eventLog += "OnItemPurchased: " + pvi.ItemId;
 		if(pvi.ItemId == StoreAssets.EXTRA_MOVES.ItemId) {
 			LevelData.levelData.extraMovesAmt = StoreInventory.GetItemBalance(pvi.ItemId);
 			LevelData.levelData.Save();
@@ -129,10 +129,10 @@ public class StoreHandler : MonoBehaviour
 	}
 
 	public void OnSoomlaStoreInitialized() {
-		s += "OnStoreControllerInitialized";
+		eventLog += "OnStoreControllerInitialized";
 	}
 
 	public void OnUnexpectedErrorInStore(string err) {
-		s += "OnUnexpectedErrorInStore" + err;
+		eventLog += "OnUnexpectedErrorInStore" + err;
 	}
 }
